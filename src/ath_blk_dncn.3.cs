@@ -4,9 +4,9 @@ using System.Security.Permissions;
 using System.Web;
 using System.Web.SessionState;
 using System.Xml;
-using Norvano.VW.RT.AsyncResult;
-using Norvano.VW.RT.State;
-using Norvano.VW.RT.Web.Core;
+using Ramco.VW.RT.AsyncResult;
+using Ramco.VW.RT.State;
+using Ramco.VW.RT.Web.Core;
 
 namespace ims_athblkdncn
 {
@@ -52,7 +52,7 @@ namespace ims_athblkdncn
             soContext.SetContextValue("SCT_LASTTASK_TYPE", (object) "LINK");
             // The returned link handle must be passed to every SubscribeData call for this launch.
             long num2 = dataBroker.SubscribeLink("ims_athblkdncn", nameof (ath_blk_dncn), "ezreports", "ezreports", "12429");
-            this.oReportCtrl.PopulateReportParameter((IILBO) this, "NCDCN", "ims_athblkdncn", nameof (ath_blk_dncn), reqState.EventDetails, ref sCompleteReportPath, ref sParamValue, ref sParamText);
+            this.oReportCtrl.PopulateReportParameter((IILBO) this, "NCDCN", "ims_athblkdncn", nameof (ath_blk_dncn), reqState.EventDetails, out sCompleteReportPath, out sParamValue, out sParamText);
             this.m_contxtreportid.SetControlValue("txtreportid", sCompleteReportPath);
             this.m_contxtreportparamvalue.SetControlValue("txtreportparamvalue", sParamValue);
             this.m_contxtreportpath.SetControlValue("txtreportpath", sParamText);
@@ -203,7 +203,7 @@ namespace ims_athblkdncn
             Dlrurl1 = string.Empty;
             if (this.bCE)
             {
-              this.oCE.ExecuteCETask((IILBO) this, "ims_athblkdncn", nameof (ath_blk_dncn), asyncState.Control, asyncState.EventDetails, ref Dlrurl1);
+              this.oCE.ExecuteCETask((IILBO) this, "ims_athblkdncn", nameof (ath_blk_dncn), asyncState.Control, asyncState.EventDetails, out Dlrurl1);
               responseState.TargetURL = Dlrurl1;
             }
             return true;
@@ -214,7 +214,7 @@ namespace ims_athblkdncn
             if (this.bLink)
             {
               this.SetContextValue("ICT_DYNAMIC_EVENTNAME", (object) this.m_conitk_select_link.GetControlValue("itk_select_link_hv"));
-              this.oDlink.ExecuteDynamicLinkTask("ims_athblkdncn", nameof (ath_blk_dncn), asyncState.Control, this.m_conitk_select_link.GetControlValue("itk_select_link_hv"), string.Empty, ref Dlrurl1);
+              this.oDlink.ExecuteDynamicLinkTask("ims_athblkdncn", nameof (ath_blk_dncn), asyncState.Control, this.m_conitk_select_link.GetControlValue("itk_select_link_hv"), string.Empty, out Dlrurl1);
               responseState.TargetURL = Dlrurl1;
             }
             return true;
@@ -638,7 +638,7 @@ namespace ims_athblkdncn
         if (this.bActEx)
           this.objActEx.GetContextValue_Start(ref sContextName, ref this.htContextItems);
         if (sContextName != "ICT_PARENTOU" && sContextName != "ICT_PARENTCOMPONENT" && sContextName != "ICT_LAUNCHINGOU")
-          return this.htContextItems.ContainsKey((object) sContextName) ? this.htContextItems[(object) sContextName] : (object) null;
+          return this.htContextItems.ContainsKey(sContextName) ? this.htContextItems[sContextName] : (object) null;
         if (sContextName == "ICT_PARENTCOMPONENT")
           return this.m_conrvwrt_cctxt_component.GetControlValue("rvwrt_cctxt_component");
         return sContextName == "ICT_PARENTOU" ? this.m_conrvwrt_cctxt_ou.GetControlValue("rvwrt_cctxt_ou") : (sContextName == "ICT_LAUNCHINGOU" ? this.m_conrvwrt_lctxt_ou.GetControlValue("rvwrt_lctxt_ou") : (object) null);
@@ -664,7 +664,7 @@ namespace ims_athblkdncn
         if (this.bActEx)
           this.objActEx.SetContextValue_Start(ref sContextName, ref sContextValue, ref this.htContextItems);
         if (sContextName != "ICT_PARENTOU" && sContextName != "ICT_PARENTCOMPONENT" && sContextName != "ICT_LAUNCHINGOU")
-          this.htContextItems[(object) sContextName] = sContextValue;
+          this.htContextItems[sContextName] = sContextValue;
         if (sContextName == "ICT_PARENTCOMPONENT")
         {
           this.m_conrvwrt_cctxt_component.SetControlValue("rvwrt_cctxt_component", (string) sContextValue);

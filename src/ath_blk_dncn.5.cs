@@ -1,6 +1,5 @@
 using System;
 using Ramco.VW.RT.Web.Core;
-using Ramco.VW.RT.Web.Core.Data;
 using System.Web;
 using System.Xml;
 using System.Xml.XPath;
@@ -37,7 +36,7 @@ namespace ims_athblkdncn
                 ISessionManager sm = (ISessionManager)HttpContext.Current.Session["SessionManager"];
 
                 // IL Field to hold Page Level ContextVariables
-                ArrayList arrContextVariablesPG = sm.GetContextObject();
+                IContext arrContextVariablesPG = sm.GetContextObject();
                 XmlDocument xmlDoc = nodeScreenInfo.OwnerDocument;
                 // Every control for the task renders into this one "ci" element. It is appended to
                 // the screen node before rendering, so the output ends up in the caller's

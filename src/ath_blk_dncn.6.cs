@@ -10,9 +10,7 @@ using Plf.Ramco.WebCallout.Interface;
 
 using Plf.Itk.Ramco.Callout;
 
-using Plf.Ui.Ramco.Utility.Services;
 
-using Plf.Ui.Ramco.Utility.ScriptManager;
 
 
 
