@@ -55,6 +55,7 @@ static class Program
 		string[] details = pick[0].Split(new[] { ':' }, 2);
 		string[] control = details[0].Split(new[] { '@' }, 2);
 		string task = control[0], controlID = control.Length > 1 ? control[1] : string.Empty, eventDetails = details.Length > 1 ? details[1] : string.Empty;
+		int links = session.Broker.Links.Count;
 		bool result;
 		string url;
 		if (async)
@@ -67,6 +68,8 @@ static class Program
 		else
 			result = screen.PerformTask(controlID, task, eventDetails, out url);
 		Console.WriteLine("task " + task + ": " + result + ", target " + url);
+		if (session.Broker.Links.Count > links)
+			Console.WriteLine("  link data: " + string.Join(", ", session.Broker.Links.Last().Items.Select(i => i.DataItem + "=" + i.Value)));
 		if (pick.Length < 2)
 			return;
 		DataBroker broker = session.Broker;

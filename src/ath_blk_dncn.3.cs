@@ -84,9 +84,10 @@ namespace ims_athblkdncn
             reqState.ServiceName = "cdcblkautsrbatchn";
             reqState.TransactionScope = 0;
             return this.BeginExecuteService(cb, reqState);
-          // Account help: the account code control is sent for display only, while the guid,
-          // hidden, OU and timestamp controls are Out fields for the help screen. The traversal
-          // must name the same component and screen as the link.
+          // Account help: the account code is two-way (Display): it is sent to the help screen and
+          // the picked code comes back; the guid, hidden, OU and timestamp controls are Out fields
+          // for the help screen only. The traversal must name the same component and screen as the
+          // link.
           case "cdcmainenaccouthp":
             soContext.SetContextValue("SCT_LASTTASK_TYPE", (object) "HELP");
             long hlpLink1 = dataBroker.SubscribeLink("ims_athblkdncn", nameof (ath_blk_dncn), "asopcoaaddcoa", "asopcoahlpcoajv", "336607");
@@ -98,8 +99,8 @@ namespace ims_athblkdncn
             dataBroker.SubscribeData(hlpLink1, "timestamp", FlowAttribute.Out, false, nameof (ath_blk_dncn), "hdntimestamp", "hdntimestamp");
             reqState.SetTraversal("asopcoaaddcoa", "asopcoahlpcoajv", "ims_athblkdncn", nameof (ath_blk_dncn));
             return soLauncher.BeginLaunchScreenObject(cb, reqState);
-          // Batch help: the batch number is the display field and the scheme code comes back as an
-          // Out field.
+          // Batch help: the batch number is two-way (Display) and comes back; the scheme code, like
+          // the other Out fields, only goes to the help screen.
           case "cdcmainenbatchnhp":
             soContext.SetContextValue("SCT_LASTTASK_TYPE", (object) "HELP");
             long hlpLink2 = dataBroker.SubscribeLink("ims_athblkdncn", nameof (ath_blk_dncn), "ims_cdcnadddcn", "selectdrcrnote", "335058");
@@ -172,9 +173,9 @@ namespace ims_athblkdncn
         string Dlrurl1;
         switch (asyncState.TaskName)
         {
-          // The report launch is ended, but its URL is not assigned to the response state.
+          // The report launch hands its URL back through the response state, as the help tasks do.
           case "tskstdezreport":
-            returnUrl = soLauncher.EndLaunchScreenObject(ar);
+            responseState.TargetURL = soLauncher.EndLaunchScreenObject(ar);
             return true;
           case "cdcmainenauthortr":
             // The service result can be changed by the extension through the ref flag before it is

@@ -25,7 +25,7 @@ namespace Ramco.VW.RT.Web.Core
 			Broker = new DataBroker(this);
 			executor = new ServiceExecutor(this);
 			Settings = new XmlDocument();
-			Settings.Load(Path.Combine(Path.GetDirectoryName(typeof(SessionManager).Assembly.Location), "platform.xml"));
+			Settings.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "platform.xml"));
 		}
 
 		public MessageList Messages { get; } = new MessageList();
