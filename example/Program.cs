@@ -69,7 +69,10 @@ static class Program
 			result = screen.PerformTask(controlID, task, eventDetails, out url);
 		Console.WriteLine("task " + task + ": " + result + ", target " + url);
 		if (session.Broker.Links.Count > links)
-			Console.WriteLine("  link data: " + string.Join(", ", session.Broker.Links.Last().Items.Select(i => i.DataItem + "=" + i.Value)));
+		{
+			DataBroker.Link link = session.Broker.Links.Last();
+			Console.WriteLine("  link to " + link.TargetActivity + "/" + link.TargetILBO + ": " + string.Join(", ", link.Items.Select(i => i.DataItem + "=" + i.Value)));
+		}
 		if (pick.Length < 2)
 			return;
 		DataBroker broker = session.Broker;

@@ -68,9 +68,8 @@ namespace Ramco.VW.RT.Web.Controls
 
 	public class Check : Control
 	{
-		readonly Dictionary<string, string> context = new Dictionary<string, string>();
-
-		public void SetContextValue(string sName, string sValue) { context[sName] = sValue; }
+		// The on / off state values only matter to a page the stand-in does not draw.
+		public void SetContextValue(string sName, string sValue) { }
 	}
 
 	public class Combo : Control

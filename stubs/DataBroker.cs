@@ -10,7 +10,7 @@ namespace Ramco.VW.RT.Web.Core
 	{
 		public class Link
 		{
-			public string Activity, ILBO, TargetActivity, TargetILBO, LinkID;
+			public string Activity, ILBO, TargetActivity, TargetILBO;
 			public readonly List<LinkItem> Items = new List<LinkItem>();
 		}
 
@@ -29,7 +29,7 @@ namespace Ramco.VW.RT.Web.Core
 
 		public long SubscribeLink(string sActivity, string sILBO, string sTargetActivity, string sTargetILBO, string sLinkID)
 		{
-			Links.Add(new Link { Activity = sActivity, ILBO = sILBO, TargetActivity = sTargetActivity, TargetILBO = sTargetILBO, LinkID = sLinkID });
+			Links.Add(new Link { Activity = sActivity, ILBO = sILBO, TargetActivity = sTargetActivity, TargetILBO = sTargetILBO });
 			return Links.Count;
 		}
 
