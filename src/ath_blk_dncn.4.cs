@@ -49,7 +49,7 @@ namespace ims_athblkdncn {
 					// A help task type is inherited from the session only when this screen has a
 					// parent, the last task was HELP and no type was stored yet, so a later call
 					// keeps whatever was already recorded.
-					if(((string)(objContext.GetContextValue("SCT_LASTTASK_TYPE")) == "HELP") && (GetContextValue("ICT_PARENTILBO")!=null) && objContext.GetContextValue("ICT_HELPTASK_TYPE")==null)
+					if(((string)(objContext.GetContextValue("SCT_LASTTASK_TYPE")) == "HELP") && (GetContextValue("ICT_PARENTILBO")!=null) && GetContextValue("ICT_HELPTASK_TYPE")==null)
 					{
 						SetContextValue("ICT_HELPTASK_TYPE",objContext.GetContextValue("SCT_LASTTASK_TYPE"));
 					}

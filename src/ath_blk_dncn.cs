@@ -173,11 +173,25 @@ namespace ims_athblkdncn
 				ctrlState = new ControlState();
 				oReportCtrl = new EzReport();
 				
+				ISessionManager objISessionManager1 = (ISessionManager)HttpContext.Current.Session["SessionManager"];
+				IContext objIContext1 = objISessionManager1.GetContextObject();
+				oCustomURL = new CustomURL();
+				// The session is expected to hold a "SessionManager" entry; if it is missing, the
+				// cast yields null and GetContextObject throws, which the catch below rewraps.
+				oCustomURL.IsCustomised(ref objIContext1, "NCDCN", "ims_athblkdncn", "ath_blk_dncn");
+				// The screen definition must be loaded before AddViewInfo and InitializeControls,
+				// which bind the controls declared above to it.
+				base.LoadILBODefinition("NCDCN", "ims_athblkdncn", "ath_blk_dncn");
+				
+				AddViewInfo();
 				if (this.bActEx)
 				{
 					objActEx.Constructor_After_AddViewInfo(ref htContextItems);
 				}
 				
+				// InitializeControls needs every control field to be non-null, which is why all of
+				// them are created at the top of the constructor.
+				InitializeControls();
 				if (this.bActEx)
 				{
 					objActEx.Constructor_After_InitializeControls(ref htContextItems);
@@ -199,21 +213,6 @@ namespace ims_athblkdncn
 				}
 				//End EP_ACTIVITY_EXTENSION - CONSTRUCTOR_END   
 				
-
-				ISessionManager objISessionManager1 = (ISessionManager)HttpContext.Current.Session["SessionManager"];
-				IContext objIContext1 = objISessionManager1.GetContextObject();
-				oCustomURL = new CustomURL();
-				// The session is expected to hold a "SessionManager" entry; if it is missing, the
-				// cast yields null and GetContextObject throws, which the catch below rewraps.
-				oCustomURL.IsCustomised(ref objIContext1, "NCDCN", "ims_athblkdncn", "ath_blk_dncn");
-				// The screen definition must be loaded before AddViewInfo and InitializeControls,
-				// which bind the controls declared above to it.
-				base.LoadILBODefinition("NCDCN", "ims_athblkdncn", "ath_blk_dncn");
-				
-				AddViewInfo();
-				// InitializeControls needs every control field to be non-null, which is why all of
-				// them are created at the top of the constructor.
-				InitializeControls();
 			}
 			catch (System.Exception exp)
 			{

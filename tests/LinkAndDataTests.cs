@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Xml;
 using ims_athblkdncn;
 using Ramco.VW.RT.Web.Core;
@@ -71,6 +72,23 @@ public class LinkAndDataTests
 		Assert.True(screen.PreProcess3());
 		Assert.Equal(callout, Host.Render(screen).SelectSingleNode("callout") != null);
 		Assert.Empty(session.Messages.Entries);
+	}
+
+	[Fact]
+	public void CalloutFlags_ActivityExtensionHooksRunAfterViewsAndControlsAreSetUp()
+	{
+		ResolveEventHandler extension = (sender, e) => new AssemblyName(e.Name).Name == "ims_athblkdncn_" ? typeof(ims_athblkdncn_.ath_blk_dncn).Assembly : null;
+		AppDomain.CurrentDomain.AssemblyResolve += extension;
+		try
+		{
+			SessionManager session;
+			IILBO screen = Host.Open(out session, "callout='yn'>");
+			Assert.Equal("Constructor_Start AddViewInfo_End Constructor_After_AddViewInfo InitializeControls_End Constructor_After_InitializeControls Constructor_End ", screen.GetContextValue("hooks"));
+		}
+		finally
+		{
+			AppDomain.CurrentDomain.AssemblyResolve -= extension;
+		}
 	}
 
 	[Fact]
