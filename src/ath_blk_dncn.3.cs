@@ -167,9 +167,8 @@ namespace ims_athblkdncn
         IMessage soMessage = soSessionObject.GetMessageObject();
         IReportManager soReportObject = (IReportManager) soSessionObject.GetContextObject();
         IContext soContext = soSessionObject.GetContextObject();
-        // Help and link tasks return their navigation through TargetURL on this response state.
+        // Help, report and link tasks return their navigation through TargetURL on this response state.
         VWResponseState responseState = ((VWAsyncResult) ar).ResponseState;
-        string returnUrl;
         string Dlrurl1;
         switch (asyncState.TaskName)
         {
