@@ -20,9 +20,9 @@ namespace ims_athblkdncn
     /// </summary>
     public override IAsyncResult BeginPerformTask(AsyncCallback cb, VWRequestState reqState)
     {
-      string sCompleteReportPath = string.Empty;
+      string sReportID = string.Empty;
       string sParamValue = string.Empty;
-      string sParamText = string.Empty;
+      string sReportPath = string.Empty;
       try
       {
         // The extension hook runs before anything else, so it sees the request before any context
@@ -32,9 +32,9 @@ namespace ims_athblkdncn
         // The control-extension link id and dynamic event name are cleared on every task so a
         // value from an earlier request is never reused. EndPerformTask clears them again.
         if (this.bCE)
-          this.SetContextValue("ICT_CONTROLEXT_LINKID", (object) string.Empty);
+          this.SetContextValue("ICT_CONTROLEXT_LINKID", string.Empty);
         if (this.bLink)
-          this.SetContextValue("ICT_DYNAMIC_EVENTNAME", (object) string.Empty);
+          this.SetContextValue("ICT_DYNAMIC_EVENTNAME", string.Empty);
         // If the session holds no "SessionManager", the cast yields null and the next call throws,
         // which is handled by the catch below.
         ISessionManager soSessionObject = (ISessionManager) HttpContext.Current.Session["SessionManager"];
@@ -49,23 +49,23 @@ namespace ims_athblkdncn
           // controls before the link is launched. The Out subscriptions then carry those control
           // values to the ezreports screen.
           case "tskstdezreport":
-            soContext.SetContextValue("SCT_LASTTASK_TYPE", (object) "LINK");
+            soContext.SetContextValue("SCT_LASTTASK_TYPE", "LINK");
             // The returned link handle must be passed to every SubscribeData call for this launch.
-            long num2 = dataBroker.SubscribeLink("ims_athblkdncn", nameof (ath_blk_dncn), "ezreports", "ezreports", "12429");
-            this.oReportCtrl.PopulateReportParameter((IILBO) this, "NCDCN", "ims_athblkdncn", nameof (ath_blk_dncn), reqState.EventDetails, out sCompleteReportPath, out sParamValue, out sParamText);
-            this.m_contxtreportid.SetControlValue("txtreportid", sCompleteReportPath);
+            long reportLink = dataBroker.SubscribeLink("ims_athblkdncn", "ath_blk_dncn", "ezreports", "ezreports", "12429");
+            this.oReportCtrl.PopulateReportParameter(this, "NCDCN", "ims_athblkdncn", "ath_blk_dncn", reqState.EventDetails, out sReportID, out sParamValue, out sReportPath);
+            this.m_contxtreportid.SetControlValue("txtreportid", sReportID);
             this.m_contxtreportparamvalue.SetControlValue("txtreportparamvalue", sParamValue);
-            this.m_contxtreportpath.SetControlValue("txtreportpath", sParamText);
-            dataBroker.SubscribeData(num2, "reportid", FlowAttribute.Out, false, nameof (ath_blk_dncn), "txtreportid", "txtreportid");
-            dataBroker.SubscribeData(num2, "reportparamvalue", FlowAttribute.Out, false, nameof (ath_blk_dncn), "txtreportparamvalue", "txtreportparamvalue");
-            dataBroker.SubscribeData(num2, "reportpath", FlowAttribute.Out, false, nameof (ath_blk_dncn), "txtreportpath", "txtreportpath");
-            reqState.SetTraversal("ezreports", "ezreports", "ims_athblkdncn", nameof (ath_blk_dncn));
+            this.m_contxtreportpath.SetControlValue("txtreportpath", sReportPath);
+            dataBroker.SubscribeData(reportLink, "reportid", FlowAttribute.Out, false, "ath_blk_dncn", "txtreportid", "txtreportid");
+            dataBroker.SubscribeData(reportLink, "reportparamvalue", FlowAttribute.Out, false, "ath_blk_dncn", "txtreportparamvalue", "txtreportparamvalue");
+            dataBroker.SubscribeData(reportLink, "reportpath", FlowAttribute.Out, false, "ath_blk_dncn", "txtreportpath", "txtreportpath");
+            reqState.SetTraversal("ezreports", "ezreports", "ims_athblkdncn", "ath_blk_dncn");
             return soLauncher.BeginLaunchScreenObject(cb, reqState);
           // Authorization runs the "cdcblkautsrauthor" service with TransactionScope 0. The
           // extension gets two hooks first, and both can change the context, session and broker
           // objects by reference before the service call.
           case "cdcmainenauthortr":
-            soContext.SetContextValue("SCT_LASTTASK_TYPE", (object) "TRANS");
+            soContext.SetContextValue("SCT_LASTTASK_TYPE", "TRANS");
             if (this.bActEx)
               this.objActEx.BeginPerformTask_After_Context(cb, reqState, ref this.htContextItems, ref soContext, ref soSessionObject, ref soMessage, ref soLauncher, ref dataBroker);
             if (this.bActEx)
@@ -76,7 +76,7 @@ namespace ims_athblkdncn
           // Same sequence as the authorization task, but it runs the "cdcblkautsrbatchn" service
           // and marks the last task as "UI" instead of "TRANS".
           case "cdcmainenbatchnui":
-            soContext.SetContextValue("SCT_LASTTASK_TYPE", (object) "UI");
+            soContext.SetContextValue("SCT_LASTTASK_TYPE", "UI");
             if (this.bActEx)
               this.objActEx.BeginPerformTask_After_Context(cb, reqState, ref this.htContextItems, ref soContext, ref soSessionObject, ref soMessage, ref soLauncher, ref dataBroker);
             if (this.bActEx)
@@ -89,39 +89,39 @@ namespace ims_athblkdncn
           // for the help screen only. The traversal must name the same component and screen as the
           // link.
           case "cdcmainenaccouthp":
-            soContext.SetContextValue("SCT_LASTTASK_TYPE", (object) "HELP");
-            long hlpLink1 = dataBroker.SubscribeLink("ims_athblkdncn", nameof (ath_blk_dncn), "asopcoaaddcoa", "asopcoahlpcoajv", "336607");
-            dataBroker.SubscribeData(hlpLink1, "accountcodeml", FlowAttribute.Display, false, nameof (ath_blk_dncn), "txtaccountcodehdr", "txtaccountcodehdr");
-            dataBroker.SubscribeData(hlpLink1, "guid", FlowAttribute.Out, false, nameof (ath_blk_dncn), "hdnguid", "hdnguid");
-            dataBroker.SubscribeData(hlpLink1, "hidden_control1", FlowAttribute.Out, false, nameof (ath_blk_dncn), "hdnhid1", "hdnhid1");
-            dataBroker.SubscribeData(hlpLink1, "hidden_control2", FlowAttribute.Out, false, nameof (ath_blk_dncn), "hdnhid2", "hdnhid2");
-            dataBroker.SubscribeData(hlpLink1, "ouinstid", FlowAttribute.Out, false, nameof (ath_blk_dncn), "hdnouid", "hdnouid");
-            dataBroker.SubscribeData(hlpLink1, "timestamp", FlowAttribute.Out, false, nameof (ath_blk_dncn), "hdntimestamp", "hdntimestamp");
-            reqState.SetTraversal("asopcoaaddcoa", "asopcoahlpcoajv", "ims_athblkdncn", nameof (ath_blk_dncn));
+            soContext.SetContextValue("SCT_LASTTASK_TYPE", "HELP");
+            long accountHelpLink = dataBroker.SubscribeLink("ims_athblkdncn", "ath_blk_dncn", "asopcoaaddcoa", "asopcoahlpcoajv", "336607");
+            dataBroker.SubscribeData(accountHelpLink, "accountcodeml", FlowAttribute.Display, false, "ath_blk_dncn", "txtaccountcodehdr", "txtaccountcodehdr");
+            dataBroker.SubscribeData(accountHelpLink, "guid", FlowAttribute.Out, false, "ath_blk_dncn", "hdnguid", "hdnguid");
+            dataBroker.SubscribeData(accountHelpLink, "hidden_control1", FlowAttribute.Out, false, "ath_blk_dncn", "hdnhid1", "hdnhid1");
+            dataBroker.SubscribeData(accountHelpLink, "hidden_control2", FlowAttribute.Out, false, "ath_blk_dncn", "hdnhid2", "hdnhid2");
+            dataBroker.SubscribeData(accountHelpLink, "ouinstid", FlowAttribute.Out, false, "ath_blk_dncn", "hdnouid", "hdnouid");
+            dataBroker.SubscribeData(accountHelpLink, "timestamp", FlowAttribute.Out, false, "ath_blk_dncn", "hdntimestamp", "hdntimestamp");
+            reqState.SetTraversal("asopcoaaddcoa", "asopcoahlpcoajv", "ims_athblkdncn", "ath_blk_dncn");
             return soLauncher.BeginLaunchScreenObject(cb, reqState);
           // Batch help: the batch number is two-way (Display) and comes back; the scheme code, like
           // the other Out fields, only goes to the help screen.
           case "cdcmainenbatchnhp":
-            soContext.SetContextValue("SCT_LASTTASK_TYPE", (object) "HELP");
-            long hlpLink2 = dataBroker.SubscribeLink("ims_athblkdncn", nameof (ath_blk_dncn), "ims_cdcnadddcn", "selectdrcrnote", "335058");
-            dataBroker.SubscribeData(hlpLink2, "batchno", FlowAttribute.Display, false, nameof (ath_blk_dncn), "txtbatch_no", "txtbatch_no");
-            dataBroker.SubscribeData(hlpLink2, "guid", FlowAttribute.Out, false, nameof (ath_blk_dncn), "hdnguid", "hdnguid");
-            dataBroker.SubscribeData(hlpLink2, "hidden1", FlowAttribute.Out, false, nameof (ath_blk_dncn), "hdnhid1", "hdnhid1");
-            dataBroker.SubscribeData(hlpLink2, "hidden2", FlowAttribute.Out, false, nameof (ath_blk_dncn), "hdnhid2", "hdnhid2");
-            dataBroker.SubscribeData(hlpLink2, "schemecode", FlowAttribute.Out, false, nameof (ath_blk_dncn), "txtscheme_code", "txtscheme_code");
-            dataBroker.SubscribeData(hlpLink2, "timestamp", FlowAttribute.Out, false, nameof (ath_blk_dncn), "hdntimestamp", "hdntimestamp");
-            reqState.SetTraversal("ims_cdcnadddcn", "selectdrcrnote", "ims_athblkdncn", nameof (ath_blk_dncn));
+            soContext.SetContextValue("SCT_LASTTASK_TYPE", "HELP");
+            long batchHelpLink = dataBroker.SubscribeLink("ims_athblkdncn", "ath_blk_dncn", "ims_cdcnadddcn", "selectdrcrnote", "335058");
+            dataBroker.SubscribeData(batchHelpLink, "batchno", FlowAttribute.Display, false, "ath_blk_dncn", "txtbatch_no", "txtbatch_no");
+            dataBroker.SubscribeData(batchHelpLink, "guid", FlowAttribute.Out, false, "ath_blk_dncn", "hdnguid", "hdnguid");
+            dataBroker.SubscribeData(batchHelpLink, "hidden1", FlowAttribute.Out, false, "ath_blk_dncn", "hdnhid1", "hdnhid1");
+            dataBroker.SubscribeData(batchHelpLink, "hidden2", FlowAttribute.Out, false, "ath_blk_dncn", "hdnhid2", "hdnhid2");
+            dataBroker.SubscribeData(batchHelpLink, "schemecode", FlowAttribute.Out, false, "ath_blk_dncn", "txtscheme_code", "txtscheme_code");
+            dataBroker.SubscribeData(batchHelpLink, "timestamp", FlowAttribute.Out, false, "ath_blk_dncn", "hdntimestamp", "hdntimestamp");
+            reqState.SetTraversal("ims_cdcnadddcn", "selectdrcrnote", "ims_athblkdncn", "ath_blk_dncn");
             return soLauncher.BeginLaunchScreenObject(cb, reqState);
           // Usage help subscribes only hidden control 2, not hidden control 1.
           case "cdcmainenusagehhp":
-            soContext.SetContextValue("SCT_LASTTASK_TYPE", (object) "HELP");
-            long hlpLink3 = dataBroker.SubscribeLink("ims_athblkdncn", nameof (ath_blk_dncn), "ard_1addaddlac", "ard_1addhlpusg", "249");
-            dataBroker.SubscribeData(hlpLink3, "guid", FlowAttribute.Out, false, nameof (ath_blk_dncn), "hdnguid", "hdnguid");
-            dataBroker.SubscribeData(hlpLink3, "hidden_control2", FlowAttribute.Out, false, nameof (ath_blk_dncn), "hdnhid2", "hdnhid2");
-            dataBroker.SubscribeData(hlpLink3, "ouinstid", FlowAttribute.Out, false, nameof (ath_blk_dncn), "hdnouid", "hdnouid");
-            dataBroker.SubscribeData(hlpLink3, "timestamp", FlowAttribute.Out, false, nameof (ath_blk_dncn), "hdntimestamp", "hdntimestamp");
-            dataBroker.SubscribeData(hlpLink3, "usageid", FlowAttribute.Display, false, nameof (ath_blk_dncn), "txtusagehdr", "txtusagehdr");
-            reqState.SetTraversal("ard_1addaddlac", "ard_1addhlpusg", "ims_athblkdncn", nameof (ath_blk_dncn));
+            soContext.SetContextValue("SCT_LASTTASK_TYPE", "HELP");
+            long usageHelpLink = dataBroker.SubscribeLink("ims_athblkdncn", "ath_blk_dncn", "ard_1addaddlac", "ard_1addhlpusg", "249");
+            dataBroker.SubscribeData(usageHelpLink, "guid", FlowAttribute.Out, false, "ath_blk_dncn", "hdnguid", "hdnguid");
+            dataBroker.SubscribeData(usageHelpLink, "hidden_control2", FlowAttribute.Out, false, "ath_blk_dncn", "hdnhid2", "hdnhid2");
+            dataBroker.SubscribeData(usageHelpLink, "ouinstid", FlowAttribute.Out, false, "ath_blk_dncn", "hdnouid", "hdnouid");
+            dataBroker.SubscribeData(usageHelpLink, "timestamp", FlowAttribute.Out, false, "ath_blk_dncn", "hdntimestamp", "hdntimestamp");
+            dataBroker.SubscribeData(usageHelpLink, "usageid", FlowAttribute.Display, false, "ath_blk_dncn", "txtusagehdr", "txtusagehdr");
+            reqState.SetTraversal("ard_1addaddlac", "ard_1addhlpusg", "ims_athblkdncn", "ath_blk_dncn");
             return soLauncher.BeginLaunchScreenObject(cb, reqState);
           // The link tasks complete synchronously here. The actual navigation is resolved in
           // EndPerformTask.
@@ -134,7 +134,7 @@ namespace ims_athblkdncn
           default:
             if (this.iEDKEIExists)
               return base.BeginPerformTask(cb, reqState);
-            return soSessionObject.SetAsyncCompleted((VWResponseState) null);
+            return soSessionObject.SetAsyncCompleted(null);
         }
       }
       catch (Exception ex)
@@ -157,10 +157,10 @@ namespace ims_athblkdncn
       try
       {
         if (this.bCE)
-          this.SetContextValue("ICT_CONTROLEXT_LINKID", (object) string.Empty);
+          this.SetContextValue("ICT_CONTROLEXT_LINKID", string.Empty);
         if (this.bLink)
-          this.SetContextValue("ICT_DYNAMIC_EVENTNAME", (object) string.Empty);
-        bool flag = false;
+          this.SetContextValue("ICT_DYNAMIC_EVENTNAME", string.Empty);
+        bool bExecutionStatus = false;
         ISessionManager soSessionObject = (ISessionManager) HttpContext.Current.Session["SessionManager"];
         IDataBroker dataBroker = soSessionObject.GetDataBroker();
         IScreenObjectLauncher soLauncher = soSessionObject.GetScreenObjectLauncher();
@@ -169,7 +169,7 @@ namespace ims_athblkdncn
         IContext soContext = soSessionObject.GetContextObject();
         // Help, report and link tasks return their navigation through TargetURL on this response state.
         VWResponseState responseState = ((VWAsyncResult) ar).ResponseState;
-        string Dlrurl1;
+        string sTargetURL;
         switch (asyncState.TaskName)
         {
           // The report launch hands its URL back through the response state, as the help tasks do.
@@ -177,17 +177,17 @@ namespace ims_athblkdncn
             responseState.TargetURL = soLauncher.EndLaunchScreenObject(ar);
             return true;
           case "cdcmainenauthortr":
-            // The service result can be changed by the extension through the ref flag before it is
-            // returned.
-            flag = this.EndExecuteService(ar);
+            // The service result can be changed by the extension through the ref bExecutionStatus
+            // before it is returned.
+            bExecutionStatus = this.EndExecuteService(ar);
             if (this.bActEx)
-              this.objActEx.EndPerformTask_After_ExecuteService(ar, ref this.htContextItems, ref soContext, ref soSessionObject, ref soMessage, ref soLauncher, ref dataBroker, ref flag);
-            return flag;
+              this.objActEx.EndPerformTask_After_ExecuteService(ar, ref this.htContextItems, ref soContext, ref soSessionObject, ref soMessage, ref soLauncher, ref dataBroker, ref bExecutionStatus);
+            return bExecutionStatus;
           case "cdcmainenbatchnui":
-            flag = this.EndExecuteService(ar);
+            bExecutionStatus = this.EndExecuteService(ar);
             if (this.bActEx)
-              this.objActEx.EndPerformTask_After_ExecuteService(ar, ref this.htContextItems, ref soContext, ref soSessionObject, ref soMessage, ref soLauncher, ref dataBroker, ref flag);
-            return flag;
+              this.objActEx.EndPerformTask_After_ExecuteService(ar, ref this.htContextItems, ref soContext, ref soSessionObject, ref soMessage, ref soLauncher, ref dataBroker, ref bExecutionStatus);
+            return bExecutionStatus;
           case "cdcmainenaccouthp":
             responseState.TargetURL = soLauncher.EndLaunchScreenObject(ar);
             return true;
@@ -200,22 +200,22 @@ namespace ims_athblkdncn
           // The control-extension task sets a target URL only when control extension is on.
           // Otherwise it returns true with an empty target.
           case "tskstdclink":
-            Dlrurl1 = string.Empty;
+            sTargetURL = string.Empty;
             if (this.bCE)
             {
-              this.oCE.ExecuteCETask((IILBO) this, "ims_athblkdncn", nameof (ath_blk_dncn), asyncState.Control, asyncState.EventDetails, out Dlrurl1);
-              responseState.TargetURL = Dlrurl1;
+              this.oCE.ExecuteCETask(this, "ims_athblkdncn", "ath_blk_dncn", asyncState.Control, asyncState.EventDetails, out sTargetURL);
+              responseState.TargetURL = sTargetURL;
             }
             return true;
           case "tskstdlink":
-            Dlrurl1 = string.Empty;
+            sTargetURL = string.Empty;
             // The selected link's hidden value is stored as the dynamic event name before the link
             // executes, so the link task can read it from context.
             if (this.bLink)
             {
-              this.SetContextValue("ICT_DYNAMIC_EVENTNAME", (object) this.m_conitk_select_link.GetControlValue("itk_select_link_hv"));
-              this.oDlink.ExecuteDynamicLinkTask("ims_athblkdncn", nameof (ath_blk_dncn), asyncState.Control, this.m_conitk_select_link.GetControlValue("itk_select_link_hv"), string.Empty, out Dlrurl1);
-              responseState.TargetURL = Dlrurl1;
+              this.SetContextValue("ICT_DYNAMIC_EVENTNAME", this.m_conitk_select_link.GetControlValue("itk_select_link_hv"));
+              this.oDlink.ExecuteDynamicLinkTask("ims_athblkdncn", "ath_blk_dncn", asyncState.Control, this.m_conitk_select_link.GetControlValue("itk_select_link_hv"), string.Empty, out sTargetURL);
+              responseState.TargetURL = sTargetURL;
             }
             return true;
           // The extension's end hook runs only when there is no base event handling. When the base
@@ -224,7 +224,7 @@ namespace ims_athblkdncn
             if (this.iEDKEIExists)
               return base.EndPerformTask(ar);
             if (this.bActEx)
-              this.objActEx.EndPerformTask_End(ar, ref this.htContextItems, ref soContext, ref soSessionObject, ref soMessage, ref soLauncher, ref dataBroker, ref flag);
+              this.objActEx.EndPerformTask_End(ar, ref this.htContextItems, ref soContext, ref soSessionObject, ref soMessage, ref soLauncher, ref dataBroker, ref bExecutionStatus);
             return true;
         }
       }
@@ -250,16 +250,13 @@ namespace ims_athblkdncn
           this.objActEx.UpdateScreenData_Start(ref sTabName, ref nodeScreenInfo, ref this.htContextItems);
         ISessionManager sessionManager = (ISessionManager) HttpContext.Current.Session["SessionManager"];
         IContext soContext = sessionManager.GetContextObject();
-        string str1 = (string) soContext.GetContextValue("SCT_CURRENT_TASK");
-        // This lower-cased copy is never read. Comparisons use the original sTabName.
-        string str2 = sTabName.ToLower();
         if (sTabName == string.Empty)
         {
           if (this.bActEx)
             this.objActEx.UpdateScreenData_Inside_SelectCase_TabName(ref sTabName, ref nodeScreenInfo, ref this.htContextItems);
-          this.SetContextValue("ICT_FOCUSCONTROL", (object) nodeScreenInfo.Attributes["fc"].Value);
-          this.SetContextValue("ICT_ILBOHSP", (object) nodeScreenInfo.Attributes["ihsp"].Value);
-          this.SetContextValue("ICT_ILBOVSP", (object) nodeScreenInfo.Attributes["ivsp"].Value);
+          this.SetContextValue("ICT_FOCUSCONTROL", nodeScreenInfo.Attributes["fc"].Value);
+          this.SetContextValue("ICT_ILBOHSP", nodeScreenInfo.Attributes["ihsp"].Value);
+          this.SetContextValue("ICT_ILBOVSP", nodeScreenInfo.Attributes["ivsp"].Value);
         }
         else
           base.UpdateScreenData(sTabName, nodeScreenInfo);
@@ -463,7 +460,7 @@ namespace ims_athblkdncn
           this.objActEx.PreProcess1_Start(ref this.htContextItems);
         try
         {
-          ((ISessionManager) HttpContext.Current.Session["SessionManager"]).GetDataBroker().Transfer(TransferDirection.In, "ims_athblkdncn", nameof (ath_blk_dncn));
+          ((ISessionManager) HttpContext.Current.Session["SessionManager"]).GetDataBroker().Transfer(TransferDirection.In, "ims_athblkdncn", "ath_blk_dncn");
         }
         catch (Exception)
         {
@@ -561,17 +558,17 @@ namespace ims_athblkdncn
     /// </summary>
     public override bool PreProcess3()
     {
-      bool flag = false;
+      bool bExecutionStatus = false;
       try
       {
         if (this.bActEx)
           this.objActEx.PreProcess3_Start(ref this.htContextItems);
-        flag = this.ExecuteService("cdcblkautsrfet");
+        bExecutionStatus = this.ExecuteService("cdcblkautsrfet");
         if (this.bActEx)
           this.objActEx.PreProcess3_After_ExecuteService(ref this.htContextItems);
         if (this.iEDKEIExists)
-          flag = base.PreProcess3();
-        return flag;
+          bExecutionStatus = base.PreProcess3();
+        return bExecutionStatus;
       }
       catch (Exception ex)
       {
@@ -608,15 +605,15 @@ namespace ims_athblkdncn
     /// </summary>
     public override bool EndPreProcess3(IAsyncResult ar)
     {
-      bool flag = false;
+      bool bExecutionStatus = false;
       try
       {
         if (this.bActEx)
           this.objActEx.PreProcess3_Start(ref this.htContextItems);
-        flag = this.EndExecuteService(ar);
+        bExecutionStatus = this.EndExecuteService(ar);
         if (this.bActEx)
           this.objActEx.PreProcess3_After_ExecuteService(ref this.htContextItems);
-        return flag;
+        return bExecutionStatus;
       }
       catch (Exception ex)
       {
@@ -638,10 +635,10 @@ namespace ims_athblkdncn
         if (this.bActEx)
           this.objActEx.GetContextValue_Start(ref sContextName, ref this.htContextItems);
         if (sContextName != "ICT_PARENTOU" && sContextName != "ICT_PARENTCOMPONENT" && sContextName != "ICT_LAUNCHINGOU")
-          return this.htContextItems.ContainsKey(sContextName) ? this.htContextItems[sContextName] : (object) null;
+          return this.htContextItems.ContainsKey(sContextName) ? this.htContextItems[sContextName] : null;
         if (sContextName == "ICT_PARENTCOMPONENT")
           return this.m_conrvwrt_cctxt_component.GetControlValue("rvwrt_cctxt_component");
-        return sContextName == "ICT_PARENTOU" ? this.m_conrvwrt_cctxt_ou.GetControlValue("rvwrt_cctxt_ou") : (sContextName == "ICT_LAUNCHINGOU" ? this.m_conrvwrt_lctxt_ou.GetControlValue("rvwrt_lctxt_ou") : (object) null);
+        return sContextName == "ICT_PARENTOU" ? this.m_conrvwrt_cctxt_ou.GetControlValue("rvwrt_cctxt_ou") : (sContextName == "ICT_LAUNCHINGOU" ? this.m_conrvwrt_lctxt_ou.GetControlValue("rvwrt_lctxt_ou") : null);
       }
       catch (Exception ex)
       {
