@@ -1,24 +1,7 @@
 using System;
-
-
-
-
-
 using Ramco.VW.RT.Web.Core;
-
 using Plf.Ramco.WebCallout.Interface;
-
 using Plf.Itk.Ramco.Callout;
-
-
-
-
-
-
-
-
-
-
 
 namespace ims_athblkdncn
 {
@@ -49,7 +32,7 @@ namespace ims_athblkdncn
 
 				// This is the authorise service. It is the only one of the three that also sends
 				// the grid rows in, and they come through the "grid1ml" IN segment.
-				if (((Ramco.VW.RT.State.VWMsgRequest)reqState).ServiceName=="cdcblkautsrauthor")
+				if (reqState.ServiceName=="cdcblkautsrauthor")
 				{
 
 				se.SetExecutionContext("ncdcn","cdcblkautsrauthor","ims_athblkdncn","ath_blk_dncn");
@@ -267,7 +250,7 @@ namespace ims_athblkdncn
 				// This is the batch-number service. It sends no grid input and only receives grid
 				// rows back. Its header mapping also has no sbinvoiceformat or
 				// taxcalculationsummary binding.
-				if (((Ramco.VW.RT.State.VWMsgRequest)reqState).ServiceName=="cdcblkautsrbatchn")
+				if (reqState.ServiceName=="cdcblkautsrbatchn")
 				{
 
 				se.SetExecutionContext("ncdcn","cdcblkautsrbatchn","ims_athblkdncn","ath_blk_dncn");
@@ -419,7 +402,7 @@ namespace ims_athblkdncn
 
 				// This is the fetch service. Unlike the other two, it has no frequency or yearhdr
 				// header binding, and no invoiceno grid column in its output.
-				if(((Ramco.VW.RT.State.VWMsgRequest)reqState).ServiceName=="cdcblkautsrfet")
+				if(reqState.ServiceName=="cdcblkautsrfet")
 				{
 
 				se.SetExecutionContext("ncdcn","cdcblkautsrfet","ims_athblkdncn","ath_blk_dncn");
@@ -587,9 +570,8 @@ namespace ims_athblkdncn
 					objActEx.BeginExecuteService_ErrHdlr(cb, reqState, ref ex);
 				}
 					// The message records the screen name and the requested service name under
-					// code ILBO0019. The service name is read again from reqState, so the cast has
-					// to succeed here as well.
-					FillMessageObject(string.Concat("ath_blk_dncn : ", "BeginExecuteService(sServiceName = \"" , ((Ramco.VW.RT.State.VWMsgRequest)reqState).ServiceName , "\")"), "ILBO0019", ex.Message);
+					// code ILBO0019.
+					FillMessageObject(string.Concat("ath_blk_dncn : ", "BeginExecuteService(sServiceName = \"" , reqState.ServiceName , "\")"), "ILBO0019", ex.Message);
 					// The original exception is rethrown wrapped as the inner exception, so
 					// callers always receive a System.Exception carrying the same message.
 					throw new System.Exception(ex.Message,ex);

@@ -36,7 +36,7 @@ namespace ims_athblkdncn
                     ISessionManager wsm = (ISessionManager)HttpContext.Current.Session["SessionManager"];
 					IServiceExecutor rtm = wsm.GetServiceExecutor();
 
-					if (((VWMsgRequest)requestState).ServiceName == "cdcblkautsrauthor") 
+					if (requestState.ServiceName == "cdcblkautsrauthor") 
 					{
 						//End Service Call					
 						if(success)
@@ -49,7 +49,7 @@ namespace ims_athblkdncn
                         //Populates the controls with the value to the container from vwexmlinput
                         if (success)
 						{	
-                            ctrlState.ProcessState("NCDCN", "ims_athblkdncn", "ath_blk_dncn", vwexmlinput, ((VWMsgRequest)requestState).ServiceName, requestState.TaskName,m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol")); 
+                            ctrlState.ProcessState("NCDCN", "ims_athblkdncn", "ath_blk_dncn", vwexmlinput, requestState.ServiceName, requestState.TaskName,m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol")); 
 						}
                         // The hook is notified even when the service call failed, so it sees every
                         // completed call for these services.
@@ -59,7 +59,7 @@ namespace ims_athblkdncn
                         }
 						return success;
 					}
-					else if (((VWMsgRequest)requestState).ServiceName == "cdcblkautsrbatchn") 
+					else if (requestState.ServiceName == "cdcblkautsrbatchn") 
 					{
 						//End Service Call					
 						if(success)
@@ -72,7 +72,7 @@ namespace ims_athblkdncn
                         //Populates the controls with the value to the container from vwexmlinput
                         if (success)
 						{	
-							ctrlState.ProcessState("NCDCN", "ims_athblkdncn", "ath_blk_dncn", vwexmlinput, ((VWMsgRequest)requestState).ServiceName, requestState.TaskName,m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol")); 
+							ctrlState.ProcessState("NCDCN", "ims_athblkdncn", "ath_blk_dncn", vwexmlinput, requestState.ServiceName, requestState.TaskName,m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol")); 
 						}
                         if (this.bActEx == true) 
                         {
@@ -80,7 +80,7 @@ namespace ims_athblkdncn
                         }
 						return success;
 					}
-					else if (((VWMsgRequest)requestState).ServiceName == "cdcblkautsrfet") 
+					else if (requestState.ServiceName == "cdcblkautsrfet") 
 					{
 						//End Service Call					
 						if(success)
@@ -96,7 +96,7 @@ namespace ims_athblkdncn
 							// Unlike the other two services, the state is processed under the
 							// fixed task "tskstdscreeninit" instead of the request's own task
 							// name.
-							ctrlState.ProcessState("NCDCN", "ims_athblkdncn", "ath_blk_dncn", vwexmlinput, ((VWMsgRequest)requestState).ServiceName, "tskstdscreeninit",m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol")); 
+							ctrlState.ProcessState("NCDCN", "ims_athblkdncn", "ath_blk_dncn", vwexmlinput, requestState.ServiceName, "tskstdscreeninit",m_conhdnhdnrt_stcontrol.GetControlValue("hdnhdnrt_stcontrol")); 
 						}
 						if (this.bActEx == true)
                         {
@@ -126,7 +126,7 @@ namespace ims_athblkdncn
 					}
 					// Any failure, including one from the extension hook's error handler, is
 					// recorded in the session message list under ILBO0019 before being rethrown.
-					FillMessageObject("ath_blk_dncn : EndExecuteService(sServiceName = \"" +((VWMsgRequest)requestState).ServiceName+"\")", "ILBO0019", ex.Message);
+					FillMessageObject("ath_blk_dncn : EndExecuteService(sServiceName = \"" +requestState.ServiceName+"\")", "ILBO0019", ex.Message);
 					// The rethrow wraps the original exception as the inner exception so its stack
 					// trace is kept, while the outer message matches the logged one.
 					throw new Exception(ex.Message, ex);

@@ -6,14 +6,10 @@ using Ramco.VW.RT.State;
 
 namespace Ramco.VW.RT.State
 {
-	public class VWMsgRequest
+	public class VWRequestState
 	{
 		public string ServiceName { get; set; }
 		public int TransactionScope { get; set; }
-	}
-
-	public class VWRequestState : VWMsgRequest
-	{
 		public string TaskName { get; set; }
 		public string EventName { get; set; }
 		public string Control { get; set; }
