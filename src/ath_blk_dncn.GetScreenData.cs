@@ -27,7 +27,7 @@ namespace ims_athblkdncn {
 					objActEx.GetScreenData_Start(ref sTabName,ref nodeScreenInfo,ref htContextItems);
 				}
 				XmlDocument docScrInfo = nodeScreenInfo.OwnerDocument;
-				XmlNode docILBOTaskData = new XmlDocument();
+				XmlNode docILBOTaskData;
 				System.Collections.Hashtable hDynamicTasks;
 				XmlElement eleTaskInfo;
 				XmlElement eleDsource;
@@ -68,7 +68,7 @@ namespace ims_athblkdncn {
 
 					if(oDlink != null)
 					{
-						hDynamicTasks = oDlink.GetIlboTasks("NCDCN","ims_athblkdncn","ath_blk_dncn",((object)(objContext.GetContextValue("SCT_LOGINLANGID"))).ToString(),string.Empty);
+						hDynamicTasks = oDlink.GetIlboTasks("NCDCN","ims_athblkdncn","ath_blk_dncn",objContext.GetContextValue("SCT_LOGINLANGID").ToString(),string.Empty);
 						if(hDynamicTasks != null)
 						{
 							if(hDynamicTasks.Count>0)
@@ -83,7 +83,7 @@ namespace ims_athblkdncn {
 								int lenarrH = arrH.Length;
 								for(int t=1;t<lenarrH;t++)
 								{
-								m_conitk_select_link.AddListItem("itk_select_link_hv",t,arrH[t].ToString());
+								m_conitk_select_link.AddListItem("itk_select_link_hv",t,arrH[t]);
 
 								// The display list and the hidden value list are filled with the
 								// same index t, which keeps each task label paired with its key.
@@ -92,7 +92,7 @@ namespace ims_athblkdncn {
 								}
 							}
 						}
-						docILBOTaskData = oDlink.GetIlboTaskData("NCDCN","ims_athblkdncn","ath_blk_dncn",((object)(objContext.GetContextValue("SCT_LOGINLANGID"))).ToString(),string.Empty);
+						docILBOTaskData = oDlink.GetIlboTaskData("NCDCN","ims_athblkdncn","ath_blk_dncn",objContext.GetContextValue("SCT_LOGINLANGID").ToString(),string.Empty);
 						if (docILBOTaskData != null)
 						{
 							eleDlink = nodeScreenInfo.OwnerDocument.CreateElement("dlink");
@@ -110,9 +110,6 @@ namespace ims_athblkdncn {
 				// later rejected has still had its state written.
 				ctrlState.UpdateTaskDataState("ath_blk_dncn",sTabName,string.Empty,"USER", ref nodeScreenInfo);
 
-				// String.ToLower returns a new string and the result is discarded here, so
-				// sTabName keeps its original case for every later comparison and call.
-				sTabName.ToLower();
 				if(sTabName == string.Empty)
 				{
 					
@@ -192,9 +189,8 @@ namespace ims_athblkdncn {
 							nodeScreenInfo.AppendChild(eleCallout);
 						}
 
-						string sMLLaunch = string.Empty;
 						Plf.Ui.Ramco.Utility.MLLaunchState objMllaunch = new Plf.Ui.Ramco.Utility.MLLaunchState();
-						sMLLaunch = objMllaunch.GetLaunchContent("NCDCN","ims_athblkdncn","ath_blk_dncn",sTabName);
+						string sMLLaunch = objMllaunch.GetLaunchContent("NCDCN","ims_athblkdncn","ath_blk_dncn",sTabName);
 						objMllaunch.Clear();
 						if (string.IsNullOrEmpty(sMLLaunch))
 						{
@@ -206,9 +202,8 @@ namespace ims_athblkdncn {
 						eleState.InnerXml = sMLLaunch;
 						nodeScreenInfo.AppendChild(eleState);
 
-						string strGlossary = string.Empty;
 						Plf.Ui.Ramco.Utility.Glossary objGlossary = new Plf.Ui.Ramco.Utility.Glossary();
-						strGlossary = objGlossary.GetGlossaryContent("NCDCN","ims_athblkdncn","ath_blk_dncn",sTabName,(string)(objContext.GetContextValue("SCT_LOGINLANGID")));
+						string strGlossary = objGlossary.GetGlossaryContent("NCDCN","ims_athblkdncn","ath_blk_dncn",sTabName,(string)(objContext.GetContextValue("SCT_LOGINLANGID")));
 						objGlossary.Clear();
 						if (!string.IsNullOrEmpty(strGlossary))
 						{
@@ -218,8 +213,7 @@ namespace ims_athblkdncn {
 						}
 
 
-						string sCE = string.Empty;
-						sCE = oCE.GetCEIconDetails("1","NCDCN","ims_athblkdncn","ath_blk_dncn",string.Empty);
+						string sCE = oCE.GetCEIconDetails("1","NCDCN","ims_athblkdncn","ath_blk_dncn",string.Empty);
 						if (!string.IsNullOrEmpty(sCE))
 						{
 							XmlElement eleCE = nodeScreenInfo.OwnerDocument.CreateElement("controlextensions");
@@ -227,8 +221,7 @@ namespace ims_athblkdncn {
 							nodeScreenInfo.AppendChild(eleCE);
 						}
 
-						string strDDT = string.Empty;
-						strDDT = oDDTask.GetDDTDetails("1","NCDCN","ims_athblkdncn","ath_blk_dncn");
+						string strDDT = oDDTask.GetDDTDetails("1","NCDCN","ims_athblkdncn","ath_blk_dncn");
 						if (!string.IsNullOrEmpty(strDDT))
 						{
 							XmlElement eleDDT = nodeScreenInfo.OwnerDocument.CreateElement("ddt");
@@ -236,9 +229,8 @@ namespace ims_athblkdncn {
 							nodeScreenInfo.AppendChild(eleDDT);
 						}
 						
-						string strCS = string.Empty;
 						Plf.Ui.Ramco.Utility.DynamicClientEvent objCS = new Plf.Ui.Ramco.Utility.DynamicClientEvent();
-						strCS = objCS.GetEventDetails("NCDCN","ims_athblkdncn","ath_blk_dncn");
+						string strCS = objCS.GetEventDetails("NCDCN","ims_athblkdncn","ath_blk_dncn");
 						objCS.Clear();
 						if (!string.IsNullOrEmpty(strCS))
 						{

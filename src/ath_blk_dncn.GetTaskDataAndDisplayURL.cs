@@ -15,28 +15,21 @@ namespace ims_athblkdncn
         /// <summary>
         /// Renders the controls that a screen task needs as XML under nodeScreenInfo. Which
         /// controls are written depends on the task name, and only for the main tab.
-        /// Action-extension, extension and link hooks run around the rendering when their flags are
-        /// set.
+        /// Activity-extension, control-extension and link hooks run around the rendering when their
+        /// flags are set.
         /// </summary>
         public override void GetTaskData(string sTabName, string sTaskName, XmlNode nodeScreenInfo)
         {
-            string sILXml = string.Empty;
-
-            XmlDocument objDOMilData = new XmlDocument();
-
-
             try
             {
-
-
                 // The start hook gets the tab name, task name and screen node by ref, so it can
                 // replace them before anything below reads them.
                 if (bActEx) { objActEx.GetTaskData_Start(ref sTabName, ref sTaskName, ref nodeScreenInfo); }
 
                 ISessionManager sm = (ISessionManager)HttpContext.Current.Session["SessionManager"];
 
-                // IL Field to hold Page Level ContextVariables
-                IContext arrContextVariablesPG = sm.GetContextObject();
+                // Page level context variables
+                IContext pageContext = sm.GetContextObject();
                 XmlDocument xmlDoc = nodeScreenInfo.OwnerDocument;
                 // Every control for the task renders into this one "ci" element. It is appended to
                 // the screen node before rendering, so the output ends up in the caller's
@@ -46,7 +39,6 @@ namespace ims_athblkdncn
                 //Updating the Task Data State for Control state variables. In Callout EXTSetTaskData the state used to be available.
                 ctrlState.UpdateTaskDataState("ath_blk_dncn", sTabName, sTaskName, "USER", ref nodeScreenInfo);
 
-                sTabName.ToLower();
                 // Only the main screen, with an empty tab name, is handled here. Any other tab
                 // goes to the base class when iEDKEIExists is set, and otherwise fails as an
                 // invalid tab.
@@ -231,7 +223,6 @@ namespace ims_athblkdncn
                 // The start hook may rewrite the tab name by ref before the check below.
                 if (bActEx) { objActEx.GetDisplayURL_Start(ref sTabName); }
 
-                sTabName.ToLower();
                 if (sTabName == string.Empty)
                 {
                     return "ims_athblkdncn_ath_blk_dncn.htm";
