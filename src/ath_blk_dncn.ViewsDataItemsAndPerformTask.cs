@@ -1,13 +1,13 @@
 namespace ims_athblkdncn
 {
-using System;
-using System.Web;
-using Ramco.VW.RT.Web.Core;
-using Ramco.VW.RT.Web.Controls;
-using Plf.Ramco.WebCallout.Interface;
-using Plf.Itk.Ramco.Callout;
-using Plf.Ui.Ramco.Utility;
- internal sealed partial class ath_blk_dncn : CILBO
+	using System;
+	using System.Web;
+	using Ramco.VW.RT.Web.Core;
+	using Ramco.VW.RT.Web.Controls;
+	using Plf.Ramco.WebCallout.Interface;
+	using Plf.Itk.Ramco.Callout;
+	using Plf.Ui.Ramco.Utility;
+	internal sealed partial class ath_blk_dncn : CILBO
 	{
 		private void AddViewInfo()
 		{
@@ -320,8 +320,7 @@ using Plf.Ui.Ramco.Utility;
 				}
 				if(base.iEDKEIExists)
 				{
-					// The doubled semicolon is an empty statement and has no effect.
-					return base.GetDataItem(sLinkID, sDataItemName, nInstance);;
+					return base.GetDataItem(sLinkID, sDataItemName, nInstance);
 				}
 				// With no provider enabled, every data item reads as an empty string rather than
 				// raising an error.
@@ -331,7 +330,7 @@ using Plf.Ui.Ramco.Utility;
 			{
 				if(bActEx)
 				{
-					objActEx.GetDataItem_ErrHdlr (ref sLinkID, ref sDataItemName, ref nInstance, ref htContextItems, ref exp )	;
+					objActEx.GetDataItem_ErrHdlr (ref sLinkID, ref sDataItemName, ref nInstance, ref htContextItems, ref exp );
 				}
 				FillMessageObject("ath_blk_dncn : GetDataItem(sLinkID = \"" + sLinkID + "\", sDataItemName = \"" + sDataItemName + "\", nInstance = " + nInstance + ")","ILBO0005", exp.Message);
 				// The exception is rethrown after logging, so the caller still sees the failure.
@@ -356,7 +355,7 @@ using Plf.Ui.Ramco.Utility;
 				}
 				if(base.iEDKEIExists)
 				{
-					return base.GetDataItemInstances(sLinkID, sDataItemName);;
+					return base.GetDataItemInstances(sLinkID, sDataItemName);
 				}
 				// With no provider enabled, every data item is reported as having zero instances.
 				return 0;
@@ -422,7 +421,7 @@ using Plf.Ui.Ramco.Utility;
 		}
 		public override bool PerformTask(string sControlID, string sEventName, string sEventDetails, out string sTargetURL)
 		{
-			 sTargetURL =  string.Empty;
+			sTargetURL = string.Empty;
 			string sReportID = string.Empty;
 			string sParamValue = string.Empty;
 			string sReportPath = string.Empty;

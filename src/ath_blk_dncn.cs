@@ -2,8 +2,8 @@ namespace ims_athblkdncn
 {
 	using System;
 	using System.Collections.Generic;
-	using System.Text
-;	using System.Web;
+	using System.Text;
+	using System.Web;
 	using Ramco.VW.RT.AsyncResult;
 	using Ramco.VW.RT.Web.Core;
 	using Ramco.VW.RT.Web.Controls;
@@ -173,12 +173,12 @@ namespace ims_athblkdncn
 				ctrlState = new ControlState();
 				oReportCtrl = new EzReport();
 				
-				ISessionManager objISessionManager1 = (ISessionManager)HttpContext.Current.Session["SessionManager"];
-				IContext objIContext1 = objISessionManager1.GetContextObject();
+				ISessionManager objISessionManager = (ISessionManager)HttpContext.Current.Session["SessionManager"];
+				IContext objIContext = objISessionManager.GetContextObject();
 				oCustomURL = new CustomURL();
 				// The session is expected to hold a "SessionManager" entry; if it is missing, the
 				// cast yields null and GetContextObject throws, which the catch below rewraps.
-				oCustomURL.IsCustomised(ref objIContext1, "NCDCN", "ims_athblkdncn", "ath_blk_dncn");
+				oCustomURL.IsCustomised(ref objIContext, "NCDCN", "ims_athblkdncn", "ath_blk_dncn");
 				// The screen definition must be loaded before AddViewInfo and InitializeControls,
 				// which bind the controls declared above to it.
 				base.LoadILBODefinition("NCDCN", "ims_athblkdncn", "ath_blk_dncn");
@@ -222,7 +222,7 @@ namespace ims_athblkdncn
 			}
 		}
 		
-				private Edit m_conrvwrt_cctxt_component;
+		private Edit m_conrvwrt_cctxt_component;
 		
 		private Edit m_conrvwrt_cctxt_ou;
 		
