@@ -248,8 +248,6 @@ namespace ims_athblkdncn
       {
         if (this.bActEx)
           this.objActEx.UpdateScreenData_Start(ref sTabName, ref nodeScreenInfo, ref this.htContextItems);
-        ISessionManager sessionManager = (ISessionManager) HttpContext.Current.Session["SessionManager"];
-        IContext soContext = sessionManager.GetContextObject();
         if (sTabName == string.Empty)
         {
           if (this.bActEx)
